@@ -10,7 +10,8 @@ namespace COM
         /// </summary>
         public enum AddressingType
         {
-            CompleAddressing=0, NewDeviceAddressing=1, CaptureField=2
+            CompleAddressing=0, NewDeviceAddressing=1, CaptureField=2,
+            BROADCAST_FOR_LONE = 3, BROADCAST = CompleAddressing, RANDOM = NewDeviceAddressing
         }
 
         public enum ChannelType
@@ -31,6 +32,11 @@ namespace COM
             DaliMultiSensor = 100,
             DaliMSensor = 254,
             Uncertain = 255,
+            NotRead = Communication_Error,
+            DaliEck = DaliECK,
+            DaliSensor = DaliMSensor,
+            UncertainValue = Uncertain,
+            DaliGEAR = DaliBallast,
         }
 
         public enum EIBPropertyDataType
@@ -214,12 +220,20 @@ namespace COM
 
             /*!< With this data type the content of EOAF
              *   Extension Object Access Field is valid */
-            PT_ESCAPE = 63
+            PT_ESCAPE = 63,
+
+            EIB_BYTE,
+            EIB_REL_TIME,
+            EIB_SWITCHINGTIME,
+            EIB_TIME,
+            EIB_UINT8,
+            EIB_UINT8_3,
+            EIB_UINT8_9
         }
 
         public enum FaultStatus
         {
-            NoFault = 0, FaultPresent = 1
+            NoFault = 0, FaultPresent = 1, NOT_EXIST = NoFault, EXIST = FaultPresent
         }
 
         /// <summary>
@@ -251,6 +265,24 @@ namespace COM
             Functional_Test_Max_Delay,
             Duration_Test_Max_Delay,
             Duration_Test_Failed,
+            LOW,
+            CEILING_ROSE_TEMPERATURE_SENSOR_ERROR,
+            THERMAL_PROBLEM,
+            LOW_LAMP_POWER,
+            HIGH_LAMP_POWER,
+            REFERENCE_MEASUREMENT_FAILED,
+            EMERGENCY_PROBLEM,
+            PRE_OPERATING_FAILED,
+            PERMANENT_TEST_FAILED,
+            FUNCTIONAL_TEST_FAILED,
+            INTERNAL_OR_COMMUNICATION_ERROR,
+            LAMP_CONNECT,
+            LAMP_DISCONNECT,
+            TEMPRETURE_EXCEED,
+            SHORT_CIRCUIT = Short_Circuit,
+            OPEN_CIRCUIT = Open_Circuit,
+            LOAD_DECREASE = Load_Decrease,
+            LOAD_INCREASE = Load_Increase,
         }
 
         /// <summary>
@@ -300,6 +332,40 @@ namespace COM
             The_Connect_to_the_remote_gateway_failed_after_programming_its_individual_address,
             Dali_Device_Numbers_Could_Not_Read_From_Gateway,
             Device_Fault_Information_Could_Not_Get_From_Gateway,
+            actionNotSelected,
+            addressingCommandError,
+            addressingResultCouldNotRead,
+            addressingVoltageError,
+            connectionAlreadyOpen,
+            connectionNotFound,
+            connectionNull,
+            dataIsInvalid,
+            deviceOpenError,
+            deviceStatusInformationCouldNotGetFromGateway1,
+            eeProm,
+            eePromM,
+            eepromF,
+            errorWhileClosingFalconThread,
+            fromTheDeviceError,
+            generalException,
+            knxCodeVersionCouldNotRead,
+            knxDeviceNotFactorySettings,
+            loadingComPmtTable,
+            memoryAccessConnectionNull,
+            memoryAccessNull,
+            methodError,
+            physicalAddressMatching,
+            propertyAccessNull,
+            propertyWriteError,
+            randomAddressing,
+            readingAssociationTable,
+            readingCommTable,
+            readingGroupAdressTable,
+            replaceCapturedDataNotFound,
+            theConnectToTheRemoteGatewayFailed,
+            unknownAddressingType,
+            wrongDaliConnection,
+            noError = NoError,
         }
 
         public enum KNXDeviceType
@@ -321,7 +387,8 @@ namespace COM
             /// Values from BallastOn run 0 to 4; FlashStop, StartFunctionalTest and Dimming are set
             /// explicitly, so 5 is not FlashStop.
             /// </summary>
-            NonDefined=-1, BallastOn, BallastOff, BallastMax, BallastMin, FlashStart, FlashStop = 7, StartFunctionalTest = 5, Dimming = 6
+            NonDefined=-1, BallastOn, BallastOff, BallastMax, BallastMin, FlashStart, FlashStop = 7, StartFunctionalTest = 5, Dimming = 6,
+            OFF = 8, ON, INCREASING, DIMMING, SPECIAL, LAMP, ACTION, TUNABLE_WHITE_DAYLIGHT, NOT_SELECTED = NonDefined
         }
     }
 }

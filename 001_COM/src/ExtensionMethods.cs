@@ -27,10 +27,9 @@ namespace COM
     public static class ByteArrayHelper
     {
         /// <summary>
-        /// The type parameter is never used; the bytes are joined with underscores, e.g. {1,2,255}
-        /// gives "1_2_255".
+        /// The bytes are joined with underscores, e.g. {1,2,255} gives "1_2_255".
         /// </summary>
-        public static string ToString<T>(this byte[] array)
+        public static string ToString(this byte[] array)
         {
 
             return string.Join<byte>("_", array);

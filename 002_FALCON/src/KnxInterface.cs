@@ -11,7 +11,7 @@ using EIBA.Interop.Falcon;
 using System.Runtime.InteropServices;
 using System.Globalization;
 using FALCON.Model;
-using COM.Enumerations;
+using static COM.Enumerations;
 
 namespace FALCON
 {
@@ -553,6 +553,55 @@ namespace FALCON
                 result.data = new List<DaliDeviceInformation>();
                 result.result = FunctionResult.generalException;
                 result.resultInformation = FunctionResult.generalException.ToString();
+                return result;
+            }
+        }
+
+
+        /// <summary>
+        /// Reads the fault information of every dali device of the gateway and updates each device's fault list
+        /// </summary>
+        /// <param name="dgwInformation">Knx gateway address information with its dali device list</param>
+        /// <returns>the dali device list with updated fault lists</returns>
+        public FunctionRT<List<DaliDeviceInformation>> ReadFaultInformationFromDaligateway(DaliGatewayInformation dgwInformation)
+        {
+            FunctionRT<List<DaliDeviceInformation>> result = new FunctionRT<List<DaliDeviceInformation>>();
+
+            try
+            {
+                if ((dgwInformation.ediGuid == null || dgwInformation.ediParameters == null) == true)
+                {
+                    result.data = new List<DaliDeviceInformation>();
+                    result.result = FunctionResult.dataIsInvalid;
+                    result.resultInformation = "Please Enter Connection Parameters";
+
+                    return result;
+                }
+
+                foreach (DaliDeviceInformation device in dgwInformation.daliDeviceInformationList)
+                {
+                    List<DaliDeviceFaultInformation> faultList = GetDaliDeviceFault(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString(), device.daliDeviceNo, device.daliDeviceFaultList);
+                    if (faultList == null)
+                    {
+                        result.data = new List<DaliDeviceInformation>();
+                        result.result = FunctionResult.deviceStatusInformationCouldNotGetFromGateway1;
+                        result.resultInformation = "Device Fault Information Could Not Get From Gateway";
+
+                        return result;
+                    }
+                    device.daliDeviceFaultList = faultList;
+                }
+
+                result.data = dgwInformation.daliDeviceInformationList;
+                result.result = FunctionResult.noError;
+                result.resultInformation = FunctionResult.noError.ToString();
+                return result;
+            }
+            catch (Exception ex)
+            {
+                result.data = new List<DaliDeviceInformation>();
+                result.result = FunctionResult.generalException;
+                result.resultInformation = ex.Message;
                 return result;
             }
         }
@@ -2383,6 +2432,56 @@ namespace FALCON
 
 
         /// <summary>
+        /// The method created to reset the knx device at a physical address.
+        /// </summary>
+        /// <param name="eduGuid">Knx device port and baudrate</param>
+        /// <param name="ediParameters">Knx device port and baudrate</param>
+        /// <param name="physicalAddress">physical address of the knx device to be reset</param>
+        /// <returns>the result of the resetting</returns>
+        public FunctionRT<bool> ResetRouter(string eduGuid, string ediParameters, string physicalAddress)
+        {
+            FunctionRT<bool> result = new FunctionRT<bool>();
+
+            try
+            {
+                if ((eduGuid == null || ediParameters == null) == true)
+                {
+                    result.data = false;
+                    result.result = FunctionResult.dataIsInvalid;
+                    result.resultInformation = "Please Enter Connection Parameters";
+
+                    return result;
+                }
+
+                DaliGatewayInformation dgwInformation = new DaliGatewayInformation();
+                dgwInformation.ediGuid = eduGuid;
+                dgwInformation.ediParameters = ediParameters;
+                dgwInformation.physicalAddress = new PhysicalAddress(physicalAddress);
+
+                result.data = ResetDevice(dgwInformation);
+                if (result.data == true)
+                {
+                    result.result = FunctionResult.noError;
+                    result.resultInformation = FunctionResult.noError.ToString();
+                }
+                else
+                {
+                    result.result = FunctionResult.fromTheDeviceError;
+                    result.resultInformation = FunctionResult.fromTheDeviceError.ToString();
+                }
+                return result;
+            }
+            catch (Exception ex)
+            {
+                result.data = false;
+                result.result = FunctionResult.generalException;
+                result.resultInformation = ex.Message;
+                return result;
+            }
+        }
+
+
+        /// <summary>
         /// The method created to reset soft of knx device.
         /// </summary>
         /// <param name="dgwInformation">Knx gateway address information</param>
@@ -2797,6 +2896,47 @@ namespace FALCON
                 result.data = false;
                 result.result = FunctionResult.generalException;
                 result.resultInformation = FunctionResult.generalException.ToString();
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// Lets the user choose the knx interface in Falcon's connection dialog.
+        /// </summary>
+        /// <returns>the connection identity of the chosen interface, its name left empty for the caller</returns>
+        public FunctionRT<KNXConnectionIdentity> CreateKNXConnectionIdentityByFCM()
+        {
+            FunctionRT<KNXConnectionIdentity> result = new FunctionRT<KNXConnectionIdentity>();
+
+            try
+            {
+                ConnectionManager connectionManager = new ConnectionManagerClass();
+                FalconConnection falconConnection = connectionManager.GetConnection("", true);
+
+                // An empty guid means the dialog was cancelled.
+                if (falconConnection.guidEdi == Guid.Empty)
+                {
+                    result.data = null;
+                    result.result = FunctionResult.MustSelectConnection;
+                    result.resultInformation = "Please Select Connection";
+
+                    return result;
+                }
+
+                KNXConnectionIdentity connectionIdentity = new KNXConnectionIdentity();
+                connectionIdentity.EdiGuid = falconConnection.guidEdi.ToString();
+                connectionIdentity.EdiParameters = new string(falconConnection.Parameters.Select(element => (char)element).ToArray());
+
+                result.data = connectionIdentity;
+                result.result = FunctionResult.noError;
+                result.resultInformation = FunctionResult.noError.ToString();
+                return result;
+            }
+            catch (Exception ex)
+            {
+                result.data = null;
+                result.result = FunctionResult.generalException;
+                result.resultInformation = ex.Message;
                 return result;
             }
         }
