@@ -21,9 +21,7 @@ namespace COM
 
                 using (System.IO.StreamWriter infoOut = new System.IO.StreamWriter(logPath, true))
                 {
-                    // hh is a 12-hour clock with no AM/PM, so morning and evening times look the
-                    // same.
-                    infoOut.WriteLine(DateTime.Now.ToString("MM/dd/yyyy hh:mm:ss:fff") + "--> " + info + "\n");
+                    infoOut.WriteLine(DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss:fff") + "--> " + info + "\n");
                     infoOut.Close();
                 }
             }

@@ -5098,9 +5098,7 @@ namespace FALCON
                     // advances by the 240 bytes just queued.
                     if (mwcObject.hexDataList.Count % 240 == 0 && i != 0)
                     {
-                        // String.Trim returns a new string, so hexData keeps its trailing space
-                        // here.
-                        mwcObject.hexData.Trim();
+                        mwcObject.hexData = mwcObject.hexData.Trim();
                         memoryWriteCustomObject.Add(mwcObject);
                         num += 240;
                         mwcObject = new MemoryWriteCustomObject();
@@ -5113,7 +5111,7 @@ namespace FALCON
                     // The last chunk is added after its final value, whatever its size.
                     if (i == ss2.Length - 1)
                     {
-                        mwcObject.hexData.Trim();
+                        mwcObject.hexData = mwcObject.hexData.Trim();
                         memoryWriteCustomObject.Add(mwcObject);
                     }
                 }
