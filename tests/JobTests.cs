@@ -216,11 +216,17 @@ namespace Tests
         [Fact]
         public void RouterAndSoftwareAreReset()
         {
+            BusDevice other = new BusDevice();
+            KnxBus.Devices.Add("1.1.20", other);
+            Assert.True(Knx.MyOpenConnection(EdiGuid.ToString(), Parameters, "1.1.20").isSuccess);
+
             FunctionRT<bool> reset = Knx.ResetRouter(EdiGuid.ToString(), Parameters, "1.1.10");
+            Assert.True(Knx.MyCloseConnection("1.1.20").isSuccess);
             FunctionRT<bool> softReset = Knx.SoftReset(Dgw);
 
             Assert.Equal(FunctionResult.noError, reset.result);
             Assert.Equal(1, Gateway.Resets);
+            Assert.Equal(0, other.Resets);
             Assert.True(softReset.isSuccess);
             Assert.Equal(new[] { "5/251: 0xFF 0xFF 0xFF 0xFF" }, Gateway.Writes);
         }

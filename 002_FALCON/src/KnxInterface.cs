@@ -2408,7 +2408,7 @@ namespace FALCON
                 {
                     return false;
                 }
-                MyCustomConnection myCustomConnection = _myCustomConnectionList.FirstOrDefault();
+                MyCustomConnection myCustomConnection = _myCustomConnectionList.FirstOrDefault(element => element.knxDevicePhysicalAddress == dgwInformation.physicalAddress.ToString());
 
                 if (myCustomConnection == null)
                 {
