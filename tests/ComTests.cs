@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Linq.Expressions;
 using COM;
 using Xunit;
 using static COM.Enumerations;
@@ -64,16 +65,24 @@ namespace Tests
             Exception thrown;
             try
             {
-                throw new InvalidOperationException("boom");
+                throw new InvalidOperationException("boom {x}");
             }
             catch (Exception ex)
             {
                 thrown = ex;
             }
+            // Thrown and caught in one compiled lambda: a single frame without debug symbols.
+            ParameterExpression caught = Expression.Variable(typeof(Exception));
+            Func<Exception> unsymbolled = Expression.Lambda<Func<Exception>>(Expression.TryCatch(
+                Expression.Throw(Expression.New(typeof(InvalidOperationException).GetConstructor(new[] { typeof(string) }), Expression.Constant("no symbols")), typeof(Exception)),
+                Expression.Catch(caught, caught))).Compile();
 
             new GeneralFunctions().LogError(folder, typeof(GeneralFunctions).GetMethod("ToHex"), thrown, 26);
+            new GeneralFunctions().LogError(folder, typeof(GeneralFunctions).GetMethod("ToHex"), unsymbolled(), 27);
 
-            Assert.Contains("Error in ToHex(value=26, exception=boom)", File.ReadAllText(Directory.GetFiles(folder).Single()));
+            string log = File.ReadAllText(Directory.GetFiles(folder).Single());
+            Assert.Contains("Error in ToHex(value=26, exception=boom {x})", log);
+            Assert.Contains("Error in ToHex(value=27, exception=no symbols)", log);
             Directory.Delete(folder, true);
         }
 

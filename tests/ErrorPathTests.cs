@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using COM;
 using EIBA.Interop.Falcon;
 using Xunit;
@@ -49,12 +50,19 @@ namespace Tests
         }
 
         [Fact]
-        public void AddressingStopsOnVoltageErrorAndUnknownType()
+        public void AddressingStopsOnErrorStatusesAndUnknownType()
         {
             Gateway.SetProperty(5, 0x3b, 4);
 
             Assert.Equal(FunctionResult.addressingVoltageError, Knx.AddressingDaliGateway(Dgw, AddressingType.BROADCAST, false).result);
             Assert.Equal(FunctionResult.unknownAddressingType, Knx.AddressingDaliGateway(Dgw, AddressingType.CaptureField, false).result);
+
+            Gateway.SetProperty(5, 0x3b, 3);
+            Gateway.SetProperty(5, 0x3c, 3);
+            Task<FunctionResult[]> errors = Task.Run(() => new[] { AddressingType.BROADCAST, AddressingType.BROADCAST_FOR_LONE }
+                .Select(type => Knx.AddressingDaliGateway(Dgw, type, false).result).ToArray());
+            Assert.True(errors.Wait(TimeSpan.FromSeconds(60)));
+            Assert.Equal(new[] { FunctionResult.addressingCommandError, FunctionResult.addressingCommandError }, errors.Result);
         }
 
         [Fact]

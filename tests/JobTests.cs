@@ -152,6 +152,7 @@ namespace Tests
             }
             Gateway.Memory[0x4001] = 0x11;
             Gateway.Memory[0x4002] = 10;
+            Gateway.Denied.Add("0x47EC");
             FunctionRT<ReplaceInformation> snapshot = Knx.TakeSnapshot(Dgw);
             Assert.Equal(FunctionResult.noError, snapshot.result);
 
@@ -163,11 +164,18 @@ namespace Tests
             Assert.Equal(FunctionResult.noError, replace.result);
             Assert.Same(replacement, KnxBus.Devices["1.1.10"]);
             foreach (int[] region in new[] { new[] { 0x4000, 1 }, new[] { 0x4003, 510 }, new[] { 0x4201, 511 }, new[] { 0x4400, 999 },
-                new[] { 0x47e8, 5492 }, new[] { 0x5d5c, 5670 }, new[] { 0x73a3, 9 }, new[] { 0x7432, 1 } })
+                new[] { 0x47e8, 4 }, new[] { 0x47f0, 5484 }, new[] { 0x5d5c, 5670 }, new[] { 0x73a3, 9 }, new[] { 0x7432, 1 } })
             {
                 Assert.Equal(Gateway.Memory.Skip(region[0]).Take(region[1]), replacement.Memory.Skip(region[0]).Take(region[1]));
             }
             Assert.Equal("5/250: 0xFF 0xFF 0xFF 0xFF", replacement.Writes.Last());
+
+            BusDevice refusing = FactoryDevice(60);
+            refusing.Denied.Add("1/5");
+            KnxBus.Devices = new System.Collections.Generic.Dictionary<string, BusDevice> { { "15.15.255", refusing } };
+            Dgw.physicalAddress = new PhysicalAddress("15.15.255");
+            Assert.Equal(FunctionResult.propertyWriteError, Knx.Replace(Dgw, snapshot.data, false).result);
+            Assert.DoesNotContain(refusing.Writes, write => write.StartsWith("5/251"));
         }
 
         [Fact]

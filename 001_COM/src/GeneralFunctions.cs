@@ -175,7 +175,7 @@ namespace COM
                 if (i < values.Length)
                     parmsKeyValue[valueIndex + 1] = values[i];
             }
-            message += "exception=" + ex.Message + ")";
+            message += "exception=" + ex.Message.Replace("{", "{{").Replace("}", "}}") + ")";
             StackTrace st = new StackTrace(ex, true);
 
             StackFrame sf = st.GetFrame(0);
@@ -188,7 +188,7 @@ namespace COM
                 string stackTrace = "";
                 foreach (var item in values)
                 {
-                    stackTrace = stackTrace + item.ToString() + "---";
+                    stackTrace = stackTrace + item + "---";
                 }
                 WriteLogLine(method.Name, logPath, 123,
                       "Custom Log_" + stackTrace + "_ErrorLine :" + nLineNr.ToString());
@@ -198,22 +198,23 @@ namespace COM
                 nLineNr = sf.GetFileLineNumber();
                 sFileName = sf.GetFileName();
                 // File names come only from frames with debug symbols, so this checks up to frame
-                // 3 for one that has them.
+                // 3 for one that has them, and keeps the last frame there is when the trace ends
+                // before that.
                 if (sFileName is null)
                 {
-                    sf = st.GetFrame(1);
+                    sf = st.GetFrame(1) ?? sf;
                     nLineNr = sf.GetFileLineNumber();
                     errorMessage = String.Format(message, parmsKeyValue);
                     sFileName = sf.GetFileName();
                     if(sFileName is null)
                     {
-                        sf = st.GetFrame(2);
+                        sf = st.GetFrame(2) ?? sf;
                         nLineNr = sf.GetFileLineNumber();
                         errorMessage = String.Format(message, parmsKeyValue);
                         sFileName = sf.GetFileName();
                         if(sFileName is null)
                         {
-                            sf = st.GetFrame(3);
+                            sf = st.GetFrame(3) ?? sf;
                             nLineNr = sf.GetFileLineNumber();
                             errorMessage = String.Format(message, parmsKeyValue);
                             sFileName = sf.GetFileName(); 

@@ -12,14 +12,14 @@ namespace COM
         /// </summary>
         public static void WriteLog(string info, string functionName)
         {
-            // Resets the shared path on each call because the line below appends the file name to
-            // it.
+            // Resets the shared folder on each call; the file name is appended to a local copy
+            // below, so calls on other threads never write through each other's path.
             logPath = @"c:\VELVEREN Dali Tool\";
             try
             {
-                logPath = logPath + functionName + ".txt";
+                string filePath = logPath + functionName + ".txt";
 
-                using (System.IO.StreamWriter infoOut = new System.IO.StreamWriter(logPath, true))
+                using (System.IO.StreamWriter infoOut = new System.IO.StreamWriter(filePath, true))
                 {
                     infoOut.WriteLine(DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss:fff") + "--> " + info + "\n");
                     infoOut.Close();

@@ -293,7 +293,7 @@ namespace FALCON
                         }
 
                         // No retry cap or timeout applies here. The loop ends only on a
-                        // status-read failure, a voltage error or completion.
+                        // status-read failure, an error status (3 or 4) or completion.
                         while (true)
                         {
                             // The gateway gets 10 seconds between status reads while addressing is
@@ -331,6 +331,11 @@ namespace FALCON
                             else if (broadCasting == 3)
                             {
                                 //Error(NOT_ENOUG_ADDR BroadCasting, NOT_ENOUG_ADDR Random, 220V_ERROR)
+                                result.data = new List<DaliDeviceInformation>();
+                                result.result = FunctionResult.addressingCommandError;
+                                result.resultInformation = "Error(3) during the addressing operation!";
+
+                                return result;
                             }
                             else if (broadCasting == 2)
                             {
@@ -425,6 +430,11 @@ namespace FALCON
                             else if (broadCasting == 3)
                             {
                                 //Error(NOT_ENOUG_ADDR BroadCasting, NOT_ENOUG_ADDR Random, 220V_ERROR)
+                                result.data = new List<DaliDeviceInformation>();
+                                result.result = FunctionResult.addressingCommandError;
+                                result.resultInformation = "Error(3) during the addressing operation!";
+
+                                return result;
                             }
                             else if (broadCasting == 2)
                             {
@@ -506,8 +516,8 @@ namespace FALCON
 
                             byte broadCasting = broadcastStatusResult.data;
 
-                            // 1 means still running. Any status other than 1 or 4 also falls
-                            // through and polls again.
+                            // 1 means still running and 4 complete. Any other status ends the
+                            // operation with addressingCommandError.
                             if (broadCasting == 1)
                             {
                                 continue;
@@ -533,6 +543,14 @@ namespace FALCON
 
                                     return result;
                                 }
+                            }
+                            else
+                            {
+                                result.data = new List<DaliDeviceInformation>();
+                                result.result = FunctionResult.addressingCommandError;
+                                result.resultInformation = "Error(" + broadCasting + ") during the addressing operation!";
+
+                                return result;
                             }
                         }
 
@@ -1373,14 +1391,15 @@ namespace FALCON
                     {
                         // Counts earlier failures at this same address before recording the
                         // current one. The first 11 failures reconnect and retry the same address.
-                        // After that, the address is recorded in memAdresses and stepped by one
-                        // byte, and nothing is appended for it.
+                        // After that, the address is recorded in memAdresses, its place is kept
+                        // with zero bytes, and the address steps on to the next 4-byte block.
                         int counter = notTakenMemoryCounter.Count(i => i == stAddressForParameters);
                         notTakenMemoryCounter.Add(stAddressForParameters);
                         if (counter > 10)
                         {
                             memAdresses.Add(stAddressForParameters);
-                            stAddressForParameters += 1;
+                            parametersByteList.AddRange(new byte[byteCount]);
+                            stAddressForParameters += byteCount;
                             continue;
                         }
                         // A failed read is followed by a full close, a 1-second pause and a fresh
@@ -1400,9 +1419,9 @@ namespace FALCON
                     }
 
 
-                    // Ends the loop right after the last aligned 4-byte block. If a skip has moved
-                    // the address off the 4-byte grid, the loop ends instead on the 0x5D5C bound
-                    // of the while condition.
+                    // Ends the loop right after the last 4-byte block. If that block was skipped,
+                    // the block at 0x5D5C is read too, and the loop ends on the bound of the while
+                    // condition.
                     if (stAddressForParameters == Convert.ToInt32("0x5d58", 16))
                     {
                         break;
@@ -1778,7 +1797,7 @@ namespace FALCON
                             if (resultu == false)
                             {
                                 result.data = false;
-                                result.result = openConnectionResult.result;
+                                result.result = FunctionResult.propertyWriteError;
                                 result.resultInformation = "Unload Address Table Error";
 
                                 return result;
@@ -1788,7 +1807,7 @@ namespace FALCON
                             if (resulto == false)
                             {
                                 result.data = false;
-                                result.result = openConnectionResult.result;
+                                result.result = FunctionResult.propertyWriteError;
                                 result.resultInformation = "Unload Assoc Table Error";
 
                                 return result;
@@ -1798,7 +1817,7 @@ namespace FALCON
                             if (resultasd == false)
                             {
                                 result.data = false;
-                                result.result = openConnectionResult.result;
+                                result.result = FunctionResult.propertyWriteError;
                                 result.resultInformation = "Loading Address Table Error";
 
                                 return result;
@@ -1875,7 +1894,7 @@ namespace FALCON
                 if (re2 == false)
                 {
                     result.data = false;
-                    result.result = openConnectionResult.result;
+                    result.result = FunctionResult.propertyWriteError;
                     result.resultInformation = "Loading Completed For Address Table Error";
 
                     return result;
@@ -1892,7 +1911,7 @@ namespace FALCON
                 if (resultAssocLoading == false)
                 {
                     result.data = false;
-                    result.result = openConnectionResult.result;
+                    result.result = FunctionResult.propertyWriteError;
                     result.resultInformation = "Loading Assoc Table Error";
 
                     return result;
@@ -1934,7 +1953,7 @@ namespace FALCON
                 if (reasd == false)
                 {
                     result.data = false;
-                    result.result = openConnectionResult.result;
+                    result.result = FunctionResult.propertyWriteError;
                     result.resultInformation = "Loading complated For Assoc and Comm Object Table Error";
 
                     return result;
@@ -1954,7 +1973,7 @@ namespace FALCON
                 if (reasda == false)
                 {
                     result.data = false;
-                    result.result = openConnectionResult.result;
+                    result.result = FunctionResult.propertyWriteError;
                     result.resultInformation ="Loading Paramaters Table Error";
 
                     return result;
@@ -3016,6 +3035,8 @@ namespace FALCON
                 DeviceOpenError mOpenError = mcc.ptrConnection.Open2(new Guid(ediGuid), MyParam);
                 if (mOpenError != DeviceOpenError.DEVICE_OPEN_NOERROR)
                 {
+                    Marshal.ReleaseComObject(mcc.ptrConnection);
+                    Marshal.ReleaseComObject(mcc._ptrPropertyAccess);
                     result.data = successConnectionResult;
                     result.result = FunctionResult.fromTheDeviceError;
                     result.resultInformation = FunctionResult.fromTheDeviceError.ToString();

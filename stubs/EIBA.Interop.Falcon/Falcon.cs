@@ -127,6 +127,10 @@ namespace EIBA.Interop.Falcon
         public object Read(int count, int address)
         {
             BusDevice device = ConnectionObjectClass.Target(Connection);
+            if (device.Denied.Contains("0x" + address.ToString("X4")))
+            {
+                throw FalconError.Create(0xC0042A0E);
+            }
             byte[] bytes = new byte[count];
             Array.Copy(device.Memory, address, bytes, 0, count);
             return bytes;

@@ -20,8 +20,10 @@ namespace EIBA.Interop.Falcon
     }
 
     /// <summary>
-    /// One device on the bus: its programming-mode button, the resets it got, its 64 KiB memory
-    /// and every write it received, property writes as "objectIndex/propertyId: hexData".
+    /// One device on the bus: its programming-mode button, the resets it got, its 64 KiB memory,
+    /// every write it received, property writes as "objectIndex/propertyId: hexData", and the
+    /// accesses it denies: property writes as "objectIndex/propertyId", memory reads by their
+    /// start address as "0xADDR".
     /// </summary>
     public class BusDevice
     {
@@ -29,6 +31,7 @@ namespace EIBA.Interop.Falcon
         public int Resets;
         public byte[] Memory = new byte[65536];
         public List<string> Writes = new List<string>();
+        public HashSet<string> Denied = new HashSet<string>();
 
         private readonly Dictionary<string, byte[]> _properties = new Dictionary<string, byte[]>();
         private readonly Dictionary<string, byte[]> _replies = new Dictionary<string, byte[]>();
@@ -54,6 +57,10 @@ namespace EIBA.Interop.Falcon
         internal void WriteProperty(int objectIndex, int propertyId, string hexData)
         {
             string key = objectIndex + "/" + propertyId;
+            if (Denied.Contains(key))
+            {
+                throw FalconError.Create(0xC0042A29);
+            }
             _lastRequests[key] = FalconError.ParseHex(hexData)[0];
             Writes.Add(key + ": " + hexData);
         }
