@@ -12,9 +12,8 @@ namespace COM
         /// </summary>
         public static void WriteLog(string info, string functionName)
         {
-            // Resets the shared folder on each call; the file name is appended to a local copy
-            // below, so calls on other threads never write through each other's path.
-            logPath = @"c:\VELVEREN Dali Tool\";
+            // The file name is appended to a local copy of the folder, so calls on other threads
+            // never write through each other's path.
             try
             {
                 string filePath = logPath + functionName + ".txt";
