@@ -8,10 +8,10 @@ namespace COM
     /// </summary>
     public class ChannelInformation
     {
-        private string channelName1;
-        private int channelNo1;
-        private Enumerations.ChannelType type1;
-        private List<DaliDeviceInformation> daliDeviceInformationList1;
+        private string _channelName;
+        private int _channelNo;
+        private Enumerations.ChannelType _type;
+        private List<DaliDeviceInformation> _daliDeviceInformationList;
 
         /// <summary>
         /// Only the device list is initialised; channelName stays null and channelNo stays 0 until
@@ -24,26 +24,26 @@ namespace COM
 
         public string channelName
         {
-            get { return channelName1; }
-            set { channelName1 = value; }
+            get { return _channelName; }
+            set { _channelName = value; }
         }
 
         public int channelNo
         {
-            get { return channelNo1; }
-            set { channelNo1 = value; }
+            get { return _channelNo; }
+            set { _channelNo = value; }
         }
 
         public Enumerations.ChannelType type
         {
-            get { return type1; }
-            set { type1 = value; }
+            get { return _type; }
+            set { _type = value; }
         }
 
         public List<DaliDeviceInformation> daliDeviceInformationList
         {
-            get { return daliDeviceInformationList1; }
-            set { daliDeviceInformationList1 = value; }
+            get { return _daliDeviceInformationList; }
+            set { _daliDeviceInformationList = value; }
         }
 
     }

@@ -8,19 +8,19 @@ namespace COM
     /// </summary>
     public class DaliDeviceFaultInformation
     {
-        private Enumerations.FaultType faultType1;
-        private Enumerations.FaultStatus faultStatus1;
+        private Enumerations.FaultType _faultType;
+        private Enumerations.FaultStatus _faultStatus;
 
         public Enumerations.FaultType faultType
         {
-            get { return faultType1; }
-            set { faultType1 = value; }
+            get { return _faultType; }
+            set { _faultType = value; }
         }
 
         public Enumerations.FaultStatus faultStatus
         {
-            get { return faultStatus1; }
-            set { faultStatus1 = value; }
+            get { return _faultStatus; }
+            set { _faultStatus = value; }
         }
     }
 }

@@ -8,12 +8,12 @@ namespace COM
     /// </summary>
     public class DaliDeviceInformation
     {
-        private int daliDeviceNo1;
-        private Enumerations.DaliDeviceType daliDeviceType1;
-        private List<int> channelNoList1;
-        private List<DaliDeviceFaultInformation> daliDeviceFaultList1;
-        private string daliDeviceName1;
-        private string actualValue1;
+        private int _daliDeviceNo;
+        private Enumerations.DaliDeviceType _daliDeviceType;
+        private List<int> _channelNoList;
+        private List<DaliDeviceFaultInformation> _daliDeviceFaultList;
+        private string _daliDeviceName;
+        private string _actualValue;
 
         /// <summary>
         /// Builds the fault list from the device type. Every entry starts as NoFault, and types not
@@ -190,14 +190,14 @@ namespace COM
 
         public int daliDeviceNo
         {
-            get { return daliDeviceNo1; }
-            set { daliDeviceNo1 = value; }
+            get { return _daliDeviceNo; }
+            set { _daliDeviceNo = value; }
         }
 
         public Enumerations.DaliDeviceType daliDeviceType
         {
-            get { return daliDeviceType1; }
-            set { daliDeviceType1 = value; }
+            get { return _daliDeviceType; }
+            set { _daliDeviceType = value; }
         }
 
         /// <summary>
@@ -205,8 +205,8 @@ namespace COM
         /// </summary>
         public List<int> channelNoList
         {
-            get { return channelNoList1; }
-            set { channelNoList1 = value; }
+            get { return _channelNoList; }
+            set { _channelNoList = value; }
         }
 
         /// <summary>
@@ -215,20 +215,20 @@ namespace COM
         /// </summary>
         public List<DaliDeviceFaultInformation> daliDeviceFaultList
         {
-            get { return daliDeviceFaultList1; }
-            set { daliDeviceFaultList1 = value; }
+            get { return _daliDeviceFaultList; }
+            set { _daliDeviceFaultList = value; }
         }
 
         public string daliDeviceName
         {
-            get { return daliDeviceName1; }
-            set { daliDeviceName1 = value; }
+            get { return _daliDeviceName; }
+            set { _daliDeviceName = value; }
         }
 
         public string actualValue
         {
-            get { return actualValue1; }
-            set { actualValue1 = value; }
+            get { return _actualValue; }
+            set { _actualValue = value; }
         }
 
     }

@@ -9,12 +9,12 @@ namespace COM
     /// </summary>
     public class DaliGatewayInformation
     {
-        private PhysicalAddress physicalAddress1;
-        private ReplaceInformation replaceInformationData1;
-        private List<DaliDeviceInformation> daliDeviceInformationList1;
-        private string ediGuid1;
-        private string ediParameters1;
-        private string codeVersion1;
+        private PhysicalAddress _physicalAddress;
+        private ReplaceInformation _replaceInformationData;
+        private List<DaliDeviceInformation> _daliDeviceInformationList;
+        private string _ediGuid;
+        private string _ediParameters;
+        private string _codeVersion;
 
         /// <summary>
         /// The lists start empty and codeVersion starts as an empty string, but ediGuid and
@@ -30,38 +30,38 @@ namespace COM
 
         public PhysicalAddress physicalAddress
         {
-            get { return physicalAddress1; }
-            set { physicalAddress1 = value; }
+            get { return _physicalAddress; }
+            set { _physicalAddress = value; }
         }
 
         public ReplaceInformation replaceInformationData
         {
-            get { return replaceInformationData1; }
-            set { replaceInformationData1 = value; }
+            get { return _replaceInformationData; }
+            set { _replaceInformationData = value; }
         }
 
         public List<DaliDeviceInformation> daliDeviceInformationList
         {
-            get { return daliDeviceInformationList1; }
-            set { daliDeviceInformationList1 = value; }
+            get { return _daliDeviceInformationList; }
+            set { _daliDeviceInformationList = value; }
         }
 
         public string ediGuid
         {
-            get { return ediGuid1; }
-            set { ediGuid1 = value; }
+            get { return _ediGuid; }
+            set { _ediGuid = value; }
         }
 
         public string ediParameters
         {
-            get { return ediParameters1; }
-            set { ediParameters1 = value; }
+            get { return _ediParameters; }
+            set { _ediParameters = value; }
         }
 
         public string codeVersion
         {
-            get { return codeVersion1; }
-            set { codeVersion1 = value; }
+            get { return _codeVersion; }
+            set { _codeVersion = value; }
         }
     }
 }

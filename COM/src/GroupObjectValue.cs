@@ -47,9 +47,9 @@ namespace COM
                 if (Value != null)
                 {
                     Byte[] array = GetAsByteArray();
-                    foreach (Byte elemet in array)
+                    foreach (Byte element in array)
                     {
-                        list.Add(elemet);
+                        list.Add(element);
                     }
                 }
                 return list;
@@ -67,9 +67,9 @@ namespace COM
             if (Value != null)
             {
                 UInt16[] array = GetAsShortArray();
-                foreach (UInt16 elemet in array)
+                foreach (UInt16 element in array)
                 {
-                    list.Add(elemet);
+                    list.Add(element);
                 }
             }
             return list;
@@ -81,9 +81,9 @@ namespace COM
             if (Value != null)
             {
                 UInt32[] array = GetAsLongArray();
-                foreach (UInt32 elemet in array)
+                foreach (UInt32 element in array)
                 {
-                    list.Add(elemet);
+                    list.Add(element);
                 }
             }
             return list;

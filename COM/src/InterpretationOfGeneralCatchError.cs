@@ -60,12 +60,12 @@ namespace COM
                     // Each entry must hold exactly the fields id, text and code, in that order,
                     // split on 'ş'. An entry with fewer than three parts throws an
                     // IndexOutOfRangeException on the index reads below.
-                    var ListOfHresultFanconParameters = item.Split('ş');
+                    var ListOfHresultFalconParameters = item.Split('ş');
                     // Field order is fixed by position: index 0 is the id, 1 the message, 2 the
                     // code. Reordering parts of an entry string swaps these properties silently.
-                    HResult.MessageId = ListOfHresultFanconParameters[0];
-                    HResult.MessageText = ListOfHresultFanconParameters[1];
-                    HResult.HResultCode = ListOfHresultFanconParameters[2];
+                    HResult.MessageId = ListOfHresultFalconParameters[0];
+                    HResult.MessageText = ListOfHresultFalconParameters[1];
+                    HResult.HResultCode = ListOfHresultFalconParameters[2];
                     ListOfResult.Add(HResult);
                 }
 

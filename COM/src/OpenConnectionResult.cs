@@ -5,8 +5,8 @@ namespace COM
     /// </summary>
     public class OpenConnectionResult
     {
-        private bool isSuccess1;
-        private string hResult1;
+        private bool _isSuccess;
+        private string _hResult;
 
 
         public OpenConnectionResult()
@@ -16,13 +16,13 @@ namespace COM
         }
         public bool isSuccess
         {
-            get { return isSuccess1; }
-            set { isSuccess1 = value; }
+            get { return _isSuccess; }
+            set { _isSuccess = value; }
         }
         public string hResult
         {
-            get { return hResult1; }
-            set { hResult1 = value; }
+            get { return _hResult; }
+            set { _hResult = value; }
         }
     }
 }

@@ -1676,23 +1676,23 @@ namespace FALCON
                 string hexValueGroupAdd = "";
 
                 // Entry 1 is split into its two hex digits. For example, 18 becomes 0x12, which
-                // gives t = 1 and q = 2. This relies on ToHex returning "0x" followed by exactly
-                // two uppercase digits.
-                string hv = GeneralFunctions.ToHex(Convert.ToInt32(GroupAdress[1]));
-                string hv_ = hv.Substring(2, hv.Length - 2);
+                // gives area = 1 and line = 2. This relies on ToHex returning "0x" followed by
+                // exactly two uppercase digits.
+                string addressHex = GeneralFunctions.ToHex(Convert.ToInt32(GroupAdress[1]));
+                string addressDigits = addressHex.Substring(2, addressHex.Length - 2);
 
-                char[] chrs = hv_.ToCharArray();
+                char[] chrs = addressDigits.ToCharArray();
                 char f, s;
                 f = chrs[0];
                 s = chrs[1];
 
-                int t, q;
-                t = GetIntNumber(f);
-                q = GetIntNumber(s);
+                int area, line;
+                area = GetIntNumber(f);
+                line = GetIntNumber(s);
 
-                // Together with t and q this forms the address t.q.le. For example, entries 18 and
-                // 5 give "1.2.5".
-                int le = Convert.ToInt32(GroupAdress[2]);
+                // Together with area and line this forms the address area.line.device. For
+                // example, entries 18 and 5 give "1.2.5".
+                int device = Convert.ToInt32(GroupAdress[2]);
 
                 #endregion
 
@@ -1710,12 +1710,12 @@ namespace FALCON
                 // Writes 0x81 to memory address 0x60 and then reads it back. Only a read-back of
                 // 0x81 lets the replacement continue. Any other byte fails with
                 // physicalAddressMatching.
-                var ddd = MemoryWrite(dgwInformation.physicalAddress.ToString(), "0x60", "0x81", true);
-                if (ddd.isSuccess == false)
+                var checkByteWrite = MemoryWrite(dgwInformation.physicalAddress.ToString(), "0x60", "0x81", true);
+                if (checkByteWrite.isSuccess == false)
                 {
-                    result.data = ddd.data;
-                    result.result = ddd.result;
-                    result.resultInformation = ddd.resultInformation;
+                    result.data = checkByteWrite.data;
+                    result.result = checkByteWrite.result;
+                    result.resultInformation = checkByteWrite.resultInformation;
 
                     return result;
                 }
@@ -1737,32 +1737,32 @@ namespace FALCON
                     // The memory connection is closed first because DownloadIndividualAddress
                     // opens its own connection outside the shared list.
                     CloseMemoryAccessConnection(dgwInformation.physicalAddress.ToString());
-                    FunctionRT<bool> IndividualAdressDown_ = DownloadIndividualAddress(dgwInformation, (t + "." + q + "." + le));
-                    if (IndividualAdressDown_.isSuccess == false)
+                    FunctionRT<bool> individualAddressDownload = DownloadIndividualAddress(dgwInformation, (area + "." + line + "." + device));
+                    if (individualAddressDownload.isSuccess == false)
                     {
                         // This exact message is matched by text. In that case the address may
                         // already have been written, so the stored address is switched to the new
                         // one before returning, and later calls reach the device under it.
-                        if (IndividualAdressDown_.resultInformation == "The connect to the remote gateway failed (e.g. after programming its individual address)")
+                        if (individualAddressDownload.resultInformation == "The connect to the remote gateway failed (e.g. after programming its individual address)")
                         {
                             result.data = false;
                             result.result = FunctionResult.theConnectToTheRemoteGatewayFailed;
-                            result.resultInformation = IndividualAdressDown_.resultInformation;
+                            result.resultInformation = individualAddressDownload.resultInformation;
 
-                            dgwInformation.physicalAddress = new PhysicalAddress(t, q, le);
+                            dgwInformation.physicalAddress = new PhysicalAddress(area, line, device);
 
                             return result;
                         }
                         else
                         {
                             result.data = false;
-                            result.result = IndividualAdressDown_.result;
-                            result.resultInformation = IndividualAdressDown_.resultInformation;
+                            result.result = individualAddressDownload.result;
+                            result.resultInformation = individualAddressDownload.resultInformation;
 
                             return result;
                         }
                     }
-                    dgwInformation.physicalAddress = new PhysicalAddress(t, q, le);
+                    dgwInformation.physicalAddress = new PhysicalAddress(area, line, device);
                 }
                 else
                 {
@@ -1773,8 +1773,8 @@ namespace FALCON
                     return result;
                 }
                 #endregion
-                // From here on, every open and close uses the new address t.q.le.
-                dgwInformation.physicalAddress = new PhysicalAddress(t, q, le);
+                // From here on, every open and close uses the new address area.line.device.
+                dgwInformation.physicalAddress = new PhysicalAddress(area, line, device);
 
                 #region TAKING_GROUP_ADRESS_AND_WRITING
 
@@ -1793,8 +1793,8 @@ namespace FALCON
                         // because they were already used as the individual address.
                         if (counter == 0)
                         {
-                            bool resultu = UNLOAD_ADD_TABLE(dgwInformation);
-                            if (resultu == false)
+                            bool resultAddUnload = UNLOAD_ADD_TABLE(dgwInformation);
+                            if (resultAddUnload == false)
                             {
                                 result.data = false;
                                 result.result = FunctionResult.propertyWriteError;
@@ -1803,8 +1803,8 @@ namespace FALCON
                                 return result;
                             }
 
-                            bool resulto = UNLOAD_ASSOC_TABLE(dgwInformation);
-                            if (resulto == false)
+                            bool resultAssocUnload = UNLOAD_ASSOC_TABLE(dgwInformation);
+                            if (resultAssocUnload == false)
                             {
                                 result.data = false;
                                 result.result = FunctionResult.propertyWriteError;
@@ -1813,8 +1813,8 @@ namespace FALCON
                                 return result;
                             }
 
-                            bool resultasd = LOADING_ADD_TABLE(dgwInformation);
-                            if (resultasd == false)
+                            bool resultAddLoading = LOADING_ADD_TABLE(dgwInformation);
+                            if (resultAddLoading == false)
                             {
                                 result.data = false;
                                 result.result = FunctionResult.propertyWriteError;
@@ -1837,13 +1837,13 @@ namespace FALCON
 
                                 return result;
                             }
-                            var dddddd = MemoryWrite(dgwInformation.physicalAddress.ToString(), "0x4000",
+                            var firstEntryWrite = MemoryWrite(dgwInformation.physicalAddress.ToString(), "0x4000",
                                             hexVal, true);
-                            if (dddddd.isSuccess == false)
+                            if (firstEntryWrite.isSuccess == false)
                             {
                                 result.data = false;
-                                result.result = dddddd.result;
-                                result.resultInformation = dddddd.resultInformation;
+                                result.result = firstEntryWrite.result;
+                                result.resultInformation = firstEntryWrite.resultInformation;
 
                                 return result;
                             }
@@ -1890,8 +1890,8 @@ namespace FALCON
                 CloseMemoryAccessConnection(dgwInformation.physicalAddress.ToString());
 
                 // Marks the address table as "load complete" only after all its bytes are written.
-                bool re2 = LOAD_COMP_ADD_TABLE(dgwInformation);
-                if (re2 == false)
+                bool resultAddLoadComp = LOAD_COMP_ADD_TABLE(dgwInformation);
+                if (resultAddLoadComp == false)
                 {
                     result.data = false;
                     result.result = FunctionResult.propertyWriteError;
@@ -1949,8 +1949,8 @@ namespace FALCON
                 }
                 CloseMemoryAccessConnection(dgwInformation.physicalAddress.ToString());
 
-                bool reasd = LOAD_COMP_ASSOC_TABLE(dgwInformation);
-                if (reasd == false)
+                bool resultAssocLoadComp = LOAD_COMP_ASSOC_TABLE(dgwInformation);
+                if (resultAssocLoadComp == false)
                 {
                     result.data = false;
                     result.result = FunctionResult.propertyWriteError;
@@ -1969,8 +1969,8 @@ namespace FALCON
                 // and all three EEPROM regions are written while it stays in that state, and
                 // LOAD_COMP_PARM_TABLE below completes it. This method has no separate state
                 // command for the communication object table.
-                bool reasda = LOADING_PARM_TABLE(dgwInformation);
-                if (reasda == false)
+                bool resultParmLoading = LOADING_PARM_TABLE(dgwInformation);
+                if (resultParmLoading == false)
                 {
                     result.data = false;
                     result.result = FunctionResult.propertyWriteError;
@@ -2128,8 +2128,8 @@ namespace FALCON
 
                 // This is the last step on the device. Only after it succeeds does the finally
                 // block restart the device.
-                bool result3 = LOAD_COMP_PARM_TABLE(dgwInformation);
-                if (result3 == false)
+                bool resultParmLoadComp = LOAD_COMP_PARM_TABLE(dgwInformation);
+                if (resultParmLoadComp == false)
                 {
                     result.data = false;
                     result.result = FunctionResult.loadingComPmtTable;
@@ -2243,11 +2243,11 @@ namespace FALCON
                             // Versions below 150 (or -1) use SoftReset, which writes the same four
                             // 0xFF bytes to property 0xFB. After 10 more failed attempts the
                             // result stays successful but asks for a manual restart.
-                            FunctionRT<bool> rest2 = SoftReset(dgwInformation);
+                            FunctionRT<bool> softResetResult = SoftReset(dgwInformation);
                             int counter = 0;
-                            while (rest2.isSuccess == false)
+                            while (softResetResult.isSuccess == false)
                             {
-                                rest2 = SoftReset(dgwInformation);
+                                softResetResult = SoftReset(dgwInformation);
 
                                 counter++;
                                 if (counter < 10)
@@ -2376,29 +2376,29 @@ namespace FALCON
         /// <returns>individual physical address of knx device</returns>
         public string ReadIndividualAddress(MyFalconEvent runtimeConnection)
         {
-            string result_ = null;
+            string result = null;
             try
             {
-                EIBA.Interop.Falcon.INetworkManagement ntWork = new EIBA.Interop.Falcon.NetworkManagementClass();
-                ntWork.Connection = (EIBA.Interop.Falcon.IConnection)runtimeConnection.groupDataEventObj.Connection;
+                EIBA.Interop.Falcon.INetworkManagement ptrNw = new EIBA.Interop.Falcon.NetworkManagementClass();
+                ptrNw.Connection = (EIBA.Interop.Falcon.IConnection)runtimeConnection.groupDataEventObj.Connection;
 
-                object resultt = ntWork.IndividualAddressRead();
-                if (resultt == null)
+                object readResult = ptrNw.IndividualAddressRead();
+                if (readResult == null)
                 {
                     return "";
                 }
 
-                Array arr = (Array)resultt;
+                Array arr = (Array)readResult;
 
 
                 for (int index = 0; index < arr.GetLength(0); index++)
                 {
                     int address = Convert.ToInt32(arr.GetValue(index));
-                    PhysicalAddress psa = PhysicalAddress.FromAddressToPhysicalAddress(address);
-                    result_ = psa.ToString();
+                    PhysicalAddress physicalAddress = PhysicalAddress.FromAddressToPhysicalAddress(address);
+                    result = physicalAddress.ToString();
                 }
 
-                return result_;
+                return result;
             }
             catch (Exception ex)
             {
@@ -3348,35 +3348,35 @@ namespace FALCON
 
                     return result;
                 }
-                FunctionRT<IList<int>> deviceIDList1 = GetAddressingResultFromKNXDevice(gatewayAddress, ediGuid, ediParameters);
-                if (deviceIDList1.isSuccess == false)
+                FunctionRT<IList<int>> deviceIDList = GetAddressingResultFromKNXDevice(gatewayAddress, ediGuid, ediParameters);
+                if (deviceIDList.isSuccess == false)
                 {
                     result.data = new List<DaliDeviceInformation>();
-                    result.result = deviceIDList1.result;
-                    result.resultInformation = deviceIDList1.resultInformation;
+                    result.result = deviceIDList.result;
+                    result.resultInformation = deviceIDList.resultInformation;
 
                     return result;
                 }
 
 
-                foreach (var item in deviceIDList1.data)
+                foreach (var item in deviceIDList.data)
                 {
-                    DaliDeviceType type1 = GetDaliDeviceType(ediGuid, ediParameters, gatewayAddress, item);
-                    if (type1 == DaliDeviceType.NotRead)
+                    DaliDeviceType deviceType = GetDaliDeviceType(ediGuid, ediParameters, gatewayAddress, item);
+                    if (deviceType == DaliDeviceType.NotRead)
                     {
                         // NotRead is retried up to 5 more times, 6 attempts in total. Each attempt
                         // includes a 500 ms wait.
                         for (int i = 0; i < 5; i++)
                         {
-                            type1 = GetDaliDeviceType(ediGuid, ediParameters, gatewayAddress, item);
-                            if (!(type1 == DaliDeviceType.NotRead))
+                            deviceType = GetDaliDeviceType(ediGuid, ediParameters, gatewayAddress, item);
+                            if (!(deviceType == DaliDeviceType.NotRead))
                             {
                                 break;
                             }
                         }
                     }
                     // The display label is 1-based. Device 0 is labelled "1 DaliBallast".
-                    DaliDeviceInformation device = new DaliDeviceInformation((item), type1, ((item + 1) + " " + (type1.ToString())));
+                    DaliDeviceInformation device = new DaliDeviceInformation((item), deviceType, ((item + 1) + " " + (deviceType.ToString())));
                     if (isReadFaultInformationFromGateway == true)
                     {
                         // The fault list is updated in place from the device's own default list,
@@ -3439,26 +3439,26 @@ namespace FALCON
                     return null;
                 }
 
-                FunctionRT<OpenConnectionResult> propertyWriteResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
-                if (propertyWriteResult.isSuccess == false)
+                FunctionRT<OpenConnectionResult> openConnectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
+                if (openConnectionResult.isSuccess == false)
                 {
-                    TXTLogOperation.WriteLog(propertyWriteResult.resultInformation, "GetDaliDeviceFault");
+                    TXTLogOperation.WriteLog(openConnectionResult.resultInformation, "GetDaliDeviceFault");
                     TXTLogOperation.WriteLog("Open  connection  Failed olduğu için return  null", "GetDaliDeviceFault");
 
                     return null;
                 }
 
 
-                FunctionRT<bool> proPertyWriteResult = MyPropertyWrite(gatewayAddress, 6, 66, EIBPropertyDataType.EIB_REL_TIME, 1, 1, groupObjectValue);
-                isSuccess = proPertyWriteResult.data;
+                FunctionRT<bool> propertyWriteResult = MyPropertyWrite(gatewayAddress, 6, 66, EIBPropertyDataType.EIB_REL_TIME, 1, 1, groupObjectValue);
+                isSuccess = propertyWriteResult.data;
 
                 // The close is checked before the write result so that no connection is left open
                 // when the write failed.
-                FunctionRT<bool> closeConnNotLIghtStatus = MyCloseConnection(gatewayAddress);
-                Boolean closeIsSuccesNotLightStatus = closeConnNotLIghtStatus.isSuccess;
-                if (closeIsSuccesNotLightStatus == false)
+                FunctionRT<bool> closeConnNotLightStatus = MyCloseConnection(gatewayAddress);
+                Boolean closeIsSuccessNotLightStatus = closeConnNotLightStatus.isSuccess;
+                if (closeIsSuccessNotLightStatus == false)
                 {
-                    TXTLogOperation.WriteLog(closeConnNotLIghtStatus.resultInformation, "GetDaliDeviceFault");
+                    TXTLogOperation.WriteLog(closeConnNotLightStatus.resultInformation, "GetDaliDeviceFault");
                     TXTLogOperation.WriteLog("Close  connection  Failed olduğu için return  null", "GetDaliDeviceFault");
 
                     MyCloseConnection(gatewayAddress);
@@ -3467,7 +3467,7 @@ namespace FALCON
 
                 if (!isSuccess)
                 {
-                    TXTLogOperation.WriteLog(proPertyWriteResult.resultInformation, "GetDaliDeviceFault");
+                    TXTLogOperation.WriteLog(propertyWriteResult.resultInformation, "GetDaliDeviceFault");
                     TXTLogOperation.WriteLog("Property  Write Yapılamadığı için return  null", "GetDaliDeviceFault");
                     return null;
                 }
@@ -3476,10 +3476,10 @@ namespace FALCON
                 System.Threading.Thread.Sleep(250);
                 groupObjectValue = null;
 
-                propertyWriteResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
-                if (propertyWriteResult.isSuccess == false)
+                openConnectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
+                if (openConnectionResult.isSuccess == false)
                 {
-                    TXTLogOperation.WriteLog(propertyWriteResult.resultInformation, "GetDaliDeviceFault");
+                    TXTLogOperation.WriteLog(openConnectionResult.resultInformation, "GetDaliDeviceFault");
                     TXTLogOperation.WriteLog("Open  connection  Failed olduğu için return  null 2", "GetDaliDeviceFault");
 
                     return null;
@@ -3502,7 +3502,7 @@ namespace FALCON
                 Boolean closeConnectionResult = MyCloseConnection(gatewayAddress).isSuccess;
                 if (closeConnectionResult == false)
                 {
-                    TXTLogOperation.WriteLog(closeConnNotLIghtStatus.resultInformation, "GetDaliDeviceFault");
+                    TXTLogOperation.WriteLog(closeConnNotLightStatus.resultInformation, "GetDaliDeviceFault");
                     TXTLogOperation.WriteLog("Close  connection  Failed olduğu için return  null 2", "GetDaliDeviceFault");
 
                     MyCloseConnection(gatewayAddress);
@@ -3520,52 +3520,52 @@ namespace FALCON
                 // Bit 0 maps to the entry of type LOW.
                 if (characterArray[0] == '1')
                 {
-                    DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW).FirstOrDefault();
-                    if (highFault != null)
+                    DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW).FirstOrDefault();
+                    if (fault != null)
                     {
-                        highFault.faultStatus = FaultStatus.EXIST;
+                        fault.faultStatus = FaultStatus.EXIST;
                     }
                 }
                 else
                 {
-                    DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW).FirstOrDefault();
-                    if (highFault != null)
+                    DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW).FirstOrDefault();
+                    if (fault != null)
                     {
-                        highFault.faultStatus = FaultStatus.NOT_EXIST;
+                        fault.faultStatus = FaultStatus.NOT_EXIST;
                     }
                 }
 
                 if (characterArray[1] == '1')
                 {
-                    DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.CEILING_ROSE_TEMPERATURE_SENSOR_ERROR).FirstOrDefault();
-                    if (highFault != null)
+                    DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.CEILING_ROSE_TEMPERATURE_SENSOR_ERROR).FirstOrDefault();
+                    if (fault != null)
                     {
-                        highFault.faultStatus = FaultStatus.EXIST;
+                        fault.faultStatus = FaultStatus.EXIST;
                     }
                 }
                 else
                 {
-                    DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.CEILING_ROSE_TEMPERATURE_SENSOR_ERROR).FirstOrDefault();
-                    if (highFault != null)
+                    DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.CEILING_ROSE_TEMPERATURE_SENSOR_ERROR).FirstOrDefault();
+                    if (fault != null)
                     {
-                        highFault.faultStatus = FaultStatus.NOT_EXIST;
+                        fault.faultStatus = FaultStatus.NOT_EXIST;
                     }
                 }
 
                 if (characterArray[2] == '1')
                 {
-                    DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.THERMAL_PROBLEM).FirstOrDefault();
-                    if (highFault != null)
+                    DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.THERMAL_PROBLEM).FirstOrDefault();
+                    if (fault != null)
                     {
-                        highFault.faultStatus = FaultStatus.EXIST;
+                        fault.faultStatus = FaultStatus.EXIST;
                     }
                 }
                 else
                 {
-                    DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.THERMAL_PROBLEM).FirstOrDefault();
-                    if (highFault != null)
+                    DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.THERMAL_PROBLEM).FirstOrDefault();
+                    if (fault != null)
                     {
-                        highFault.faultStatus = FaultStatus.NOT_EXIST;
+                        fault.faultStatus = FaultStatus.NOT_EXIST;
                     }
                 }
 
@@ -3656,137 +3656,137 @@ namespace FALCON
 
                     if (eckCharacterArray[0] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW_LAMP_POWER).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW_LAMP_POWER).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW_LAMP_POWER).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOW_LAMP_POWER).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (eckCharacterArray[1] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.HIGH_LAMP_POWER).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.HIGH_LAMP_POWER).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.HIGH_LAMP_POWER).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.HIGH_LAMP_POWER).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (eckCharacterArray[2] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.REFERENCE_MEASUREMENT_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.REFERENCE_MEASUREMENT_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.REFERENCE_MEASUREMENT_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.REFERENCE_MEASUREMENT_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (eckCharacterArray[3] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.EMERGENCY_PROBLEM).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.EMERGENCY_PROBLEM).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.EMERGENCY_PROBLEM).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.EMERGENCY_PROBLEM).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (eckCharacterArray[4] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PRE_OPERATING_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PRE_OPERATING_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PRE_OPERATING_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PRE_OPERATING_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (eckCharacterArray[5] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PERMANENT_TEST_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PERMANENT_TEST_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PERMANENT_TEST_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.PERMANENT_TEST_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (eckCharacterArray[6] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.FUNCTIONAL_TEST_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.FUNCTIONAL_TEST_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.FUNCTIONAL_TEST_FAILED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.FUNCTIONAL_TEST_FAILED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (eckCharacterArray[7] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.INTERNAL_OR_COMMUNICATION_ERROR).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.INTERNAL_OR_COMMUNICATION_ERROR).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.INTERNAL_OR_COMMUNICATION_ERROR).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.INTERNAL_OR_COMMUNICATION_ERROR).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
                 }
@@ -3877,120 +3877,120 @@ namespace FALCON
 
                     if (characterArray[0] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.SHORT_CIRCUIT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.SHORT_CIRCUIT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.SHORT_CIRCUIT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.SHORT_CIRCUIT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (characterArray[1] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.OPEN_CIRCUIT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.OPEN_CIRCUIT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.OPEN_CIRCUIT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.OPEN_CIRCUIT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (characterArray[2] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_DECREASE).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_DECREASE).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_DECREASE).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_DECREASE).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (characterArray[3] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_INCREASE).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_INCREASE).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_INCREASE).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LOAD_INCREASE).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (characterArray[4] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_CONNECT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_CONNECT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_CONNECT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_CONNECT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (characterArray[5] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_DISCONNECT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_DISCONNECT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_DISCONNECT).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.LAMP_DISCONNECT).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
 
                     if (characterArray[6] == '1')
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.TEMPRETURE_EXCEED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.TEMPRETURE_EXCEED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.EXIST;
+                            fault.faultStatus = FaultStatus.EXIST;
                         }
                     }
                     else
                     {
-                        DaliDeviceFaultInformation highFault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.TEMPRETURE_EXCEED).FirstOrDefault();
-                        if (highFault != null)
+                        DaliDeviceFaultInformation fault = daliDeviceFaultInformationList.Where(element => element.faultType == FaultType.TEMPRETURE_EXCEED).FirstOrDefault();
+                        if (fault != null)
                         {
-                            highFault.faultStatus = FaultStatus.NOT_EXIST;
+                            fault.faultStatus = FaultStatus.NOT_EXIST;
                         }
                     }
                 }
@@ -4586,15 +4586,15 @@ namespace FALCON
             {
                 if (type == AddressingType.BROADCAST_FOR_LONE)
                 {
-                    FunctionRT<OpenConnectionResult> cenonectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
-                    if (cenonectionResult.isSuccess == false)
+                    FunctionRT<OpenConnectionResult> openConnectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
+                    if (openConnectionResult.isSuccess == false)
                     {
                         // For LONE the open is tried up to 13 times in total before giving up.
                         int counter = 0;
                         while (true)
                         {
-                            cenonectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
-                            if (cenonectionResult.isSuccess == true)
+                            openConnectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
+                            if (openConnectionResult.isSuccess == true)
                             {
                                 break;
                             }
@@ -4604,7 +4604,7 @@ namespace FALCON
                                 {
                                     result.data = 10;
                                     result.result = FunctionResult.fromTheDeviceError;
-                                    result.resultInformation = cenonectionResult.data.hResult;
+                                    result.resultInformation = openConnectionResult.data.hResult;
 
                                     return result;
                                 }
@@ -4633,25 +4633,25 @@ namespace FALCON
                     if (statusClose.isSuccess == false)
                     {
                         result.result = FunctionResult.errorWhileClosingFalconThread;
-                        result.resultInformation = cenonectionResult.resultInformation;
+                        result.resultInformation = openConnectionResult.resultInformation;
                         return result;
                     }
                     else
                     {
                         result.result = FunctionResult.noError;
-                        result.resultInformation = cenonectionResult.resultInformation;
+                        result.resultInformation = openConnectionResult.resultInformation;
                         return result;
                     }
                 }
                 else
                 {
 
-                    FunctionRT<OpenConnectionResult> cenonectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
-                    if (cenonectionResult.isSuccess == false)
+                    FunctionRT<OpenConnectionResult> openConnectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
+                    if (openConnectionResult.isSuccess == false)
                     {
                         result.data = 10;
                         result.result = FunctionResult.fromTheDeviceError;
-                        result.resultInformation = cenonectionResult.resultInformation;
+                        result.resultInformation = openConnectionResult.resultInformation;
 
                         return result;
                     }
@@ -4674,13 +4674,13 @@ namespace FALCON
                     if (statusClose.isSuccess == false)
                     {
                         result.result = FunctionResult.errorWhileClosingFalconThread;
-                        result.resultInformation = cenonectionResult.resultInformation;
+                        result.resultInformation = openConnectionResult.resultInformation;
                         return result;
                     }
                     else
                     {
                         result.result = FunctionResult.noError;
-                        result.resultInformation = cenonectionResult.resultInformation;
+                        result.resultInformation = openConnectionResult.resultInformation;
                         return result;
                     }
                 }
@@ -4937,8 +4937,8 @@ namespace FALCON
                     }
                     foreach (int item in ballastLst)
                     {
-                        DaliDeviceInformation g = daliDeviceList.Where(element => element.daliDeviceNo == item).FirstOrDefault();
-                        g.channelNoList.Add(i);
+                        DaliDeviceInformation device = daliDeviceList.Where(element => element.daliDeviceNo == item).FirstOrDefault();
+                        device.channelNoList.Add(i);
                     }
                 }
                 return true;
@@ -4982,8 +4982,8 @@ namespace FALCON
 
                 groupObjectValue = new GroupObjectValue(propertyReadResult);
 
-                Boolean versionResult = MyCloseConnection(gatewayAddress).isSuccess;
-                if (versionResult == false)
+                Boolean closeResult = MyCloseConnection(gatewayAddress).isSuccess;
+                if (closeResult == false)
                 {
                     return null;
                 }
@@ -5068,8 +5068,8 @@ namespace FALCON
         {
             try
             {
-                Boolean result = MyOpenConnection(ediGuid, ediParameters, gatewayAddress).isSuccess;
-                if (result == false)
+                Boolean openResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress).isSuccess;
+                if (openResult == false)
                 {
                     return -1;
                 }
@@ -5079,8 +5079,8 @@ namespace FALCON
 
                 groupObjectValue = new GroupObjectValue(readResult.data);
 
-                Boolean result1 = MyCloseConnection(gatewayAddress).isSuccess;
-                if (result1 == false)
+                Boolean closeResult = MyCloseConnection(gatewayAddress).isSuccess;
+                if (closeResult == false)
                 {
                     return -1;
                 }
@@ -5156,8 +5156,8 @@ namespace FALCON
         {
             try
             {
-                FunctionRT<OpenConnectionResult> cenonectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
-                if (cenonectionResult.isSuccess == false)
+                FunctionRT<OpenConnectionResult> openConnectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
+                if (openConnectionResult.isSuccess == false)
                 {
                     return false;
                 }
@@ -5190,21 +5190,21 @@ namespace FALCON
         {
             try
             {
-                FunctionRT<OpenConnectionResult> cenonectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
-                if (cenonectionResult.isSuccess == false)
+                FunctionRT<OpenConnectionResult> openConnectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
+                if (openConnectionResult.isSuccess == false)
                 {
 
                     return false;
                 }
 
                 GroupObjectValue groupObjectValue = GroupObjectValue.CreateByByteList(new List<byte>() { 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 });
-                Boolean read = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x03, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue).isSuccess;
-                if (read == false)
+                Boolean writeIsSuccess = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x03, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue).isSuccess;
+                if (writeIsSuccess == false)
                 {
                     System.Threading.Thread.Sleep(1000);
-                    read = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x03, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue).isSuccess;
+                    writeIsSuccess = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x03, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue).isSuccess;
                 }
-                return read;
+                return writeIsSuccess;
             }
             catch (Exception ex)
             {
@@ -5225,20 +5225,20 @@ namespace FALCON
         {
             try
             {
-                FunctionRT<OpenConnectionResult> cenonectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
-                if (cenonectionResult.isSuccess == false)
+                FunctionRT<OpenConnectionResult> openConnectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
+                if (openConnectionResult.isSuccess == false)
                 {
                     return false;
                 }
 
                 GroupObjectValue groupObjectValue = GroupObjectValue.CreateByByteList(new List<byte>() { 0x04, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 });
-                FunctionRT<bool> partment = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
-                if (partment.isSuccess == false)
+                FunctionRT<bool> writeIsSuccess = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
+                if (writeIsSuccess.isSuccess == false)
                 {
                     System.Threading.Thread.Sleep(1000);
-                    partment = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
+                    writeIsSuccess = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
                 }
-                return partment.isSuccess;
+                return writeIsSuccess.isSuccess;
             }
             catch (Exception ex)
             {
@@ -5259,20 +5259,20 @@ namespace FALCON
         {
             try
             {
-                FunctionRT<OpenConnectionResult> cenonectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
-                if (cenonectionResult.isSuccess == false)
+                FunctionRT<OpenConnectionResult> openConnectionResult = MyOpenConnection(dgwInformation.ediGuid, dgwInformation.ediParameters, dgwInformation.physicalAddress.ToString());
+                if (openConnectionResult.isSuccess == false)
                 {
                     return false;
                 }
 
                 GroupObjectValue groupObjectValue = GroupObjectValue.CreateByByteList(new List<byte>() { 0x01, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 });
-                FunctionRT<bool> partment = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
-                if (partment.isSuccess == false)
+                FunctionRT<bool> writeIsSuccess = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
+                if (writeIsSuccess.isSuccess == false)
                 {
                     System.Threading.Thread.Sleep(1000);
-                    partment = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
+                    writeIsSuccess = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 0x01, 0x05, EIBPropertyDataType.EIB_UINT8, 1, 1, groupObjectValue);
                 }
-                return partment.isSuccess;
+                return writeIsSuccess.isSuccess;
             }
             catch (Exception ex)
             {
