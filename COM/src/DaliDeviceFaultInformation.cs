@@ -1,5 +1,3 @@
-using COM;
-
 namespace COM
 {
     /// <summary>

@@ -125,8 +125,7 @@ namespace COM
 
         public static GroupObjectValue CreateByByteArray(Byte[] array)
         {
-            var value = new GroupObjectValue(array);
-            return value;
+            return new GroupObjectValue(array);
         }
 
         public static GroupObjectValue CreateByByteList(List<Byte> value)
@@ -137,14 +136,12 @@ namespace COM
                 array[i] = value[i];
             }
 
-            var o = new GroupObjectValue(array);
-            return o;
+            return new GroupObjectValue(array);
         }
 
         public static GroupObjectValue CreateByByte(Byte value)
         {
-            var o = new GroupObjectValue(new Byte[]{value});
-            return o;
+            return new GroupObjectValue(new Byte[]{value});
         }
 
         public static GroupObjectValue CreateByLong(Int64 value)
@@ -161,8 +158,7 @@ namespace COM
             array[0] = Convert.ToByte(b);
             array[1] = Convert.ToByte(a);
 
-            var o = new GroupObjectValue(array);
-            return o;
+            return new GroupObjectValue(array);
         }
 
         public override string ToString()

@@ -51,20 +51,17 @@ namespace COM
 
         static public PhysicalAddress FromStringToPhysicalAddress(string physicalAddress)
         {
-            PhysicalAddress phyAddress = new PhysicalAddress(physicalAddress);
-            return phyAddress;
+            return new PhysicalAddress(physicalAddress);
         }
 
         static public PhysicalAddress FromLayerToPhysicalAddress(int area, int line, int device)
         {
-            PhysicalAddress phyAddress = new PhysicalAddress(area, line, device);
-            return phyAddress;
+            return new PhysicalAddress(area, line, device);
         }
 
         static public PhysicalAddress FromAddressToPhysicalAddress(int address)
         {
-            PhysicalAddress phyAddress = new PhysicalAddress(address);
-            return phyAddress;
+            return new PhysicalAddress(address);
         }
 
         /// <summary>

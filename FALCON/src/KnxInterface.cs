@@ -95,9 +95,7 @@ namespace FALCON
                 bytesValue.Add(Convert.ToByte(daliDeviceNo));
                 GroupObjectValue dataToSend = null;
                 FunctionRT<bool> dataSendResult = null;
-                string message ="";
-
-                message = "PhysicalAddress: " + dgwInformation.physicalAddress.ToString() + " DaliDeviceNo: " + daliDeviceNo + " Action : " + action;
+                string message = "PhysicalAddress: " + dgwInformation.physicalAddress.ToString() + " DaliDeviceNo: " + daliDeviceNo + " Action : " + action;
                 TXTLogOperation.WriteLog(message, "SendActionToDaliDevice");
 
                 switch (action)
@@ -267,7 +265,7 @@ namespace FALCON
                     case AddressingType.BROADCAST:
                         //""Send a broadcast addressing command to the DALI-Gateway and afterwards repeatedly
                         //check the status of the command."""
-                        GroupObjectValue dataToSend = GroupObjectValue.CreateByByte((byte)0);
+                        GroupObjectValue dataToSend = GroupObjectValue.CreateByByte(0);
                         propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0x33, EIBPropertyDataType.EIB_BYTE, 1, 1, dataToSend);
                         if (propertyWriteResult.isSuccess == false)
                         {
@@ -320,11 +318,9 @@ namespace FALCON
                             // is read.
                             if (broadCasting == 4)
                             {
-                                string errMessage = "Error(220VError) during the complete addressing operation!";
-
                                 result.data = new List<DaliDeviceInformation>();
                                 result.result = FunctionResult.addressingVoltageError;
-                                result.resultInformation = errMessage;
+                                result.resultInformation = "Error(220VError) during the complete addressing operation!";
 
                                 return result;
                             }
@@ -364,8 +360,7 @@ namespace FALCON
                                 }
                                 else
                                 {
-                                    List<DaliDeviceInformation> sifirBilgi = readInitialValue.data;
-                                    result.data = sifirBilgi;
+                                    result.data = readInitialValue.data;
                                     result.result = FunctionResult.noError;
                                     result.resultInformation = "NoError";
 
@@ -377,7 +372,7 @@ namespace FALCON
                     case AddressingType.RANDOM:
                         //""Send a random addressing command to the DALI-Gateway and afterwards repeatedly
                         //check the status of the command."""
-                        GroupObjectValue dataToSendRandom = GroupObjectValue.CreateByByte((byte)1);
+                        GroupObjectValue dataToSendRandom = GroupObjectValue.CreateByByte(1);
                         propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0x33, EIBPropertyDataType.EIB_BYTE, 1, 1, dataToSendRandom);
                         if (propertyWriteResult.isSuccess == false)
                         {
@@ -419,11 +414,9 @@ namespace FALCON
 
                             if (broadCasting == 4)
                             {
-                                string errMessage = "Error(220VError) during the complete addressing operation!";
-
                                 result.data = new List<DaliDeviceInformation>();
                                 result.result = FunctionResult.addressingVoltageError;
-                                result.resultInformation = errMessage;
+                                result.resultInformation = "Error(220VError) during the complete addressing operation!";
 
                                 return result;
                             }
@@ -462,8 +455,7 @@ namespace FALCON
                                 }
                                 else
                                 {
-                                    List<DaliDeviceInformation> lst = readInitialValue.data;
-                                    result.data = lst;
+                                    result.data = readInitialValue.data;
                                     result.result = FunctionResult.noError;
                                     result.resultInformation = "NoError";
 
@@ -478,7 +470,7 @@ namespace FALCON
                         //Send a broadcast for LONE command to the DALI-Gateway and afterwards repeatedly
                         //check the status of the command.
 
-                        GroupObjectValue dataToSendLone = GroupObjectValue.CreateByByte((byte)3);
+                        GroupObjectValue dataToSendLone = GroupObjectValue.CreateByByte(3);
                         propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0x33, EIBPropertyDataType.EIB_BYTE, 1, 1, dataToSendLone);
                         if (propertyWriteResult.isSuccess == false)
                         {
@@ -536,8 +528,7 @@ namespace FALCON
                                 }
                                 else
                                 {
-                                    List<DaliDeviceInformation> lst = readInitialValue.data;
-                                    result.data = lst;
+                                    result.data = readInitialValue.data;
                                     result.result = FunctionResult.noError;
                                     result.resultInformation = "NoError";
 
@@ -663,13 +654,13 @@ namespace FALCON
                 FunctionRT<bool> propertyWriteResult = null;
                 if (isStart == true)
                 {
-                    var data = GroupObjectValue.CreateByByte((byte)0x40);
+                    var data = GroupObjectValue.CreateByByte(0x40);
                     propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(),
                         5, 0x35, EIBPropertyDataType.EIB_BYTE, 1, 1, data);
                 }
                 else
                 {
-                    var data = GroupObjectValue.CreateByByte((byte)0xcb);
+                    var data = GroupObjectValue.CreateByByte(0xcb);
                     propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(),
                         5, 0x35, EIBPropertyDataType.EIB_BYTE, 1, 1, data);
                 }
@@ -746,7 +737,7 @@ namespace FALCON
 
                 FunctionRT<bool> propertyWriteResult = null;
 
-                var data = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(0x40), value });
+                var data = GroupObjectValue.CreateByByteList(new List<byte>() { 0x40, value });
                 propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(),
                     6, 0x3e, EIBPropertyDataType.EIB_REL_TIME, 1, 1, data);
                
@@ -987,11 +978,10 @@ namespace FALCON
                 }
 
                 FunctionRT<bool> propertyWriteResult = null;
-                GroupObjectValue dataWrite = new GroupObjectValue(null);
 
                 // channelNo must be 0 to 127 so that the sum fits in a byte. 128 + 0x80 = 256
                 // makes Convert.ToByte throw.
-                dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo + 0x80) });
+                GroupObjectValue dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo + 0x80) });
                 propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(),
                     5, 0x34, EIBPropertyDataType.EIB_REL_TIME, 1, 1, dataWrite);
 
@@ -1067,9 +1057,7 @@ namespace FALCON
                 }
 
                 FunctionRT<bool> propertyWriteResult = null;
-                GroupObjectValue dataWrite = new GroupObjectValue(null);
-
-                dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo) });
+                GroupObjectValue dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo) });
                 propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0x34, EIBPropertyDataType.EIB_REL_TIME, 1, 1, dataWrite);
 
                 if (propertyWriteResult.isSuccess == true)
@@ -1142,9 +1130,7 @@ namespace FALCON
                 }
 
                 FunctionRT<bool> propertyWriteResult = null;
-                GroupObjectValue dataWrite = new GroupObjectValue(null);
-
-                dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo + 0x80) });
+                GroupObjectValue dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo + 0x80) });
                 propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0x38, EIBPropertyDataType.EIB_REL_TIME, 1, 1, dataWrite);
 
                 if (propertyWriteResult.isSuccess == true)
@@ -1217,9 +1203,7 @@ namespace FALCON
                 }
 
                 FunctionRT<bool> propertyWriteResult = null;
-                GroupObjectValue dataWrite = new GroupObjectValue(null);
-
-                dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo) });
+                GroupObjectValue dataWrite = GroupObjectValue.CreateByByteList(new List<byte>() { Convert.ToByte(daliDeviceNo), Convert.ToByte(channelNo) });
                 propertyWriteResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0x38, EIBPropertyDataType.EIB_REL_TIME, 1, 1, dataWrite);
 
                 if (propertyWriteResult.isSuccess == true)
@@ -1367,11 +1351,10 @@ namespace FALCON
                 // The parameter area is read in 4-byte steps from 0x47E8 to the step at 0x5D58.
                 // When every read succeeds, that is (0x5D58 - 0x47E8) / 4 + 1 = 1373 reads, giving
                 // 5492 bytes.
-                int stAddressForParameters = Convert.ToInt32("0x47e8", 16);
+                int stAddressForParameters = replaceInformation.parametersStartAddress;
 
                 List<byte> parametersByteList = new List<byte>();
 
-                int tryTakingMemory = 0;
                 List<int> notTakenMemoryCounter = new List<int>();
                 List<int> memAdresses = new List<int>();
                 while (stAddressForParameters <= Convert.ToInt32("0x5d5c", 16))
@@ -1435,7 +1418,7 @@ namespace FALCON
                 replaceInformation._Parameters = ByteArrayHelper.ToString(parametersByteList.ToArray());
 
                 //Group Adress Table Reading
-                FunctionRT<object> groupAdress = ReadMemory(dgwInformation.physicalAddress.ToString(), 16384, 513);
+                FunctionRT<object> groupAdress = ReadMemory(dgwInformation.physicalAddress.ToString(), replaceInformation.groupAdressTableStartAddress, 513);
 
                 if (groupAdress.isSuccess == true)
                 {
@@ -1454,7 +1437,7 @@ namespace FALCON
                 }
 
                 //Association Table Reading
-                FunctionRT<object> associationTable = ReadMemory(dgwInformation.physicalAddress.ToString(), 16897, 511);
+                FunctionRT<object> associationTable = ReadMemory(dgwInformation.physicalAddress.ToString(), replaceInformation.associationTableStartAddress, 511);
 
                 if (associationTable.isSuccess == true)
                 {
@@ -1473,7 +1456,7 @@ namespace FALCON
                 }
 
                 //Comm Object Table Reading
-                FunctionRT<object> commObjTable = ReadMemory(dgwInformation.physicalAddress.ToString(), 17408, 999);
+                FunctionRT<object> commObjTable = ReadMemory(dgwInformation.physicalAddress.ToString(), replaceInformation.commObjectTableStartAddress, 999);
 
                 if (commObjTable.isSuccess == true)
                 {
@@ -1493,7 +1476,7 @@ namespace FALCON
 
 
                 //EEprom data reading
-                FunctionRT<object> eepromM = ReadMemory(dgwInformation.physicalAddress.ToString(), 23900, 5670);
+                FunctionRT<object> eepromM = ReadMemory(dgwInformation.physicalAddress.ToString(), replaceInformation.eEPromData.part1StartAddress, 5670);
 
                 if (eepromM.isSuccess == true)
                 {
@@ -1513,7 +1496,7 @@ namespace FALCON
 
 
                 //EEprom data reading
-                FunctionRT<object> eeprom = ReadMemory(dgwInformation.physicalAddress.ToString(), 29603, 9);
+                FunctionRT<object> eeprom = ReadMemory(dgwInformation.physicalAddress.ToString(), replaceInformation.eEPromData.part2StartAddress, 9);
 
                 if (eeprom.isSuccess == true)
                 {
@@ -1533,7 +1516,7 @@ namespace FALCON
                 }
 
                 //EEprom data reading
-                FunctionRT<object> eepromF = ReadMemory(dgwInformation.physicalAddress.ToString(), 29746, 1);
+                FunctionRT<object> eepromF = ReadMemory(dgwInformation.physicalAddress.ToString(), replaceInformation.eEPromData.part3StartAddress, 1);
 
                 if (eepromF.isSuccess == true)
                 {
@@ -1672,7 +1655,7 @@ namespace FALCON
                 // Entries 0, 1 and 2 are the table header. Entry 1 supplies the first two parts of
                 // the individual address and entry 2 the third part.
                 string[] GroupAdress = replaceInformation._GroupAdressTable.Split('_');
-                string GroupAdresAddress = GeneralFunctions.ToHex(Convert.ToInt32(replaceInformation.groupAdressTableStartAddress));
+                string GroupAdresAddress = GeneralFunctions.ToHex(replaceInformation.groupAdressTableStartAddress);
                 string hexValueGroupAdd = "";
 
                 // Entry 1 is split into its two hex digits. For example, 18 becomes 0x12, which
@@ -1918,7 +1901,7 @@ namespace FALCON
                 }
 
                 string[] Association = replaceInformation._AssociationTable.Split('_');
-                string AsociationAddress = GeneralFunctions.ToHex(Convert.ToInt32(replaceInformation.associationTableStartAddress));
+                string AsociationAddress = GeneralFunctions.ToHex(replaceInformation.associationTableStartAddress);
                 string hexValueAssociation = "";
 
                 foreach (string s1 in Association)
@@ -1980,7 +1963,7 @@ namespace FALCON
                 }
 
                 string[] CommObjectTable = replaceInformation._CommObjectTable.Split('_');
-                string CommObjectTableAddress = GeneralFunctions.ToHex(Convert.ToInt32(replaceInformation.commObjectTableStartAddress));
+                string CommObjectTableAddress = GeneralFunctions.ToHex(replaceInformation.commObjectTableStartAddress);
                 string CommObjectTableValue = "";
 
 
@@ -2013,7 +1996,7 @@ namespace FALCON
 
 
                 string[] WriteParams = replaceInformation._Parameters.Split('_');
-                string AsociationAddressParams = GeneralFunctions.ToHex(Convert.ToInt32(replaceInformation.parametersStartAddress));
+                string AsociationAddressParams = GeneralFunctions.ToHex(replaceInformation.parametersStartAddress);
                 string hexValueParams = "";
 
                 foreach (string s1 in WriteParams)
@@ -2053,7 +2036,7 @@ namespace FALCON
 
                 //EEPROM WRITING
                 string[] WriteEEp = replaceInformation.eEPromData._Part1.Split('_');
-                string AsociationAddressEEp = GeneralFunctions.ToHex(Convert.ToInt32(replaceInformation.eEPromData.part1StartAddress));
+                string AsociationAddressEEp = GeneralFunctions.ToHex(replaceInformation.eEPromData.part1StartAddress);
                 string hexValueEEp = "";
 
                 foreach (string s1 in WriteEEp)
@@ -2078,7 +2061,7 @@ namespace FALCON
 
                 //EEPROM WRITING
                 string[] WriteEEp2 = replaceInformation.eEPromData._Part2.Split('_');
-                string AsociationAddressEEp2 = GeneralFunctions.ToHex(Convert.ToInt32(replaceInformation.eEPromData.part2StartAddress));
+                string AsociationAddressEEp2 = GeneralFunctions.ToHex(replaceInformation.eEPromData.part2StartAddress);
                 string hexValueEEp2 = "";
 
                 foreach (string s1 in WriteEEp2)
@@ -2103,7 +2086,7 @@ namespace FALCON
 
                 //EEPROM WRITING
                 string[] WriteEEp3 = replaceInformation.eEPromData._Part3.Split('_');
-                string AsociationAddressEEp3 = GeneralFunctions.ToHex(Convert.ToInt32(replaceInformation.eEPromData.part3StartAddress));
+                string AsociationAddressEEp3 = GeneralFunctions.ToHex(replaceInformation.eEPromData.part3StartAddress);
                 string hexValueEEp3 = "";
 
                 foreach (string s1 in WriteEEp3)
@@ -2189,10 +2172,10 @@ namespace FALCON
                                 FunctionRT<bool> dataSendResult = null;
                                 List<byte> bytesValue = new List<byte>();
                                 GroupObjectValue dataToSend = null;
-                                bytesValue.Add(Convert.ToByte(0xff));
-                                bytesValue.Add(Convert.ToByte(0xff));
-                                bytesValue.Add(Convert.ToByte(0xff));
-                                bytesValue.Add(Convert.ToByte(0xff));
+                                bytesValue.Add(0xff);
+                                bytesValue.Add(0xff);
+                                bytesValue.Add(0xff);
+                                bytesValue.Add(0xff);
                                 dataToSend = GroupObjectValue.CreateByByteList(bytesValue);
 
                                 dataSendResult = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0xFA, EIBPropertyDataType.EIB_SWITCHINGTIME, 1, 1, dataToSend);
@@ -2534,8 +2517,7 @@ namespace FALCON
                 if (openConnectionResult.isSuccess == true)
                 {
                     List<byte> bytesValue = new List<byte>() { 0xff, 0xff, 0xff, 0xff };
-                    GroupObjectValue dataToSend = null;
-                    dataToSend = GroupObjectValue.CreateByByteList(bytesValue);
+                    GroupObjectValue dataToSend = GroupObjectValue.CreateByByteList(bytesValue);
                     FunctionRT<bool> st = MyPropertyWrite(dgwInformation.physicalAddress.ToString(), 5, 0xFB, EIBPropertyDataType.EIB_SWITCHINGTIME, 1, 1, dataToSend);
                     if (st.isSuccess == false)
                     {
@@ -3159,8 +3141,6 @@ namespace FALCON
                 }
 
                 Hexdpt = Hexdpt.Trim();
-                // lDataBuffer is computed but not sent. Falcon receives the hex text Hexdpt.
-                byte[] lDataBuffer = GeneralFunctions.StringToByteArray(Hexdpt);
 
                 // The 10 retries happen inside Falcon. The retry loops in callers come on top of
                 // these.
@@ -3474,7 +3454,6 @@ namespace FALCON
 
                 // The gateway needs time to prepare the answer before it can be read back.
                 System.Threading.Thread.Sleep(250);
-                groupObjectValue = null;
 
                 openConnectionResult = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
                 if (openConnectionResult.isSuccess == false)
@@ -3611,7 +3590,6 @@ namespace FALCON
                     }
 
                     System.Threading.Thread.Sleep(250);
-                    groupObjectValue = null;
 
                     openIsSuccessECK = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
                     if (openIsSuccessECK.isSuccess == false)
@@ -3830,7 +3808,6 @@ namespace FALCON
                     }
 
                     System.Threading.Thread.Sleep(250);
-                    groupObjectValue = null;
 
                     openIsSuccessLED = MyOpenConnection(ediGuid, ediParameters, gatewayAddress);
                     if (openIsSuccessLED.isSuccess == false)
@@ -4027,7 +4004,6 @@ namespace FALCON
             result.data = -1;
             try
             {
-                List<int> ballastAddressesList = new List<int>();
                 FunctionRT<object> value = null;
 
                 if ((ediGuid == null || ediParameters == null) == true)
@@ -4099,7 +4075,6 @@ namespace FALCON
 
             try
             {
-                List<int> ballastAddressesList = new List<int>();
                 FunctionRT<object> value = null;
 
                 if ((ediGuid == null || ediParameters == null) == true)
@@ -4177,7 +4152,6 @@ namespace FALCON
 
             try
             {
-                List<int> ballastAddressesList = new List<int>();
                 FunctionRT<object> value = null;
 
                 if ((ediGuid == null || ediParameters == null) == true)
@@ -4300,7 +4274,6 @@ namespace FALCON
 
             try
             {
-                List<int> ballastAddressesList = new List<int>();
                 FunctionRT<object> value = null;
 
                 if ((ediGuid == null || ediParameters == null) == true)
@@ -4414,7 +4387,6 @@ namespace FALCON
 
             try
             {
-                List<int> ballastAddressesList = new List<int>();
                 FunctionRT<bool> value = null;
 
                 if ((ediGuid == null || ediParameters == null) == true)
@@ -4489,7 +4461,6 @@ namespace FALCON
 
             try
             {
-                List<int> ballastAddressesList = new List<int>();
                 FunctionRT<object> value = null;
                 FunctionRT<bool> readAction = null;
 
@@ -4612,7 +4583,7 @@ namespace FALCON
                             }
                         }
                     }
-                    propertyRead = MyPropertyRead(gatewayAddress.ToString(), 5, 0x3C, EIBPropertyDataType.EIB_BYTE, 1, 1);
+                    propertyRead = MyPropertyRead(gatewayAddress, 5, 0x3C, EIBPropertyDataType.EIB_BYTE, 1, 1);
                     if (propertyRead.isSuccess == false)
                     {
                         result.data = 10;
@@ -4656,7 +4627,7 @@ namespace FALCON
                         return result;
                     }
 
-                    propertyRead = MyPropertyRead(gatewayAddress.ToString(), 5, 0x3B, EIBPropertyDataType.EIB_BYTE, 1, 1);
+                    propertyRead = MyPropertyRead(gatewayAddress, 5, 0x3B, EIBPropertyDataType.EIB_BYTE, 1, 1);
                     if (propertyRead.isSuccess == false)
                     {
                         result.data = 10;
@@ -4825,7 +4796,6 @@ namespace FALCON
                 }
 
                 System.Threading.Thread.Sleep(500);
-                groupObjectValue = null;
 
                 FunctionRT<object> propertyReadResult = MyPropertyRead(gatewayAddress, 6, 0x41, EIBPropertyDataType.EIB_REL_TIME, 1, 1);
 
@@ -4850,50 +4820,43 @@ namespace FALCON
                 {
                     case 0x00:
                         {
-                            string msg = "";
-                            msg = msg + "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliBallast";
+                            string msg = "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliBallast";
                             TXTLogOperation.WriteLog(msg, "GetDaliDeviceType");
                             return DaliDeviceType.DaliBallast;
                         }
                     case 0x01:
                         {
-                            string msg = "";
-                            msg = msg + "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliECK";
+                            string msg = "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliECK";
                             TXTLogOperation.WriteLog(msg, "GetDaliDeviceType");
                             return DaliDeviceType.DaliEck;
                         }
                     case 0x03:
                         {
-                            string msg = "";
-                            msg = msg + "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: LvHalogen";
+                            string msg = "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: LvHalogen";
                             TXTLogOperation.WriteLog(msg, "GetDaliDeviceType");
                             return DaliDeviceType.LvHalogen;
                         }
                     case 0x06:
                         {
-                            string msg = "";
-                            msg = msg + "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliLed";
+                            string msg = "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliLed";
                             TXTLogOperation.WriteLog(msg, "GetDaliDeviceType");
                             return DaliDeviceType.DaliLed;
                         }
                     case 100:
                         {
-                            string msg = "";
-                            msg = msg + "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliMultiSensor";
+                            string msg = "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliMultiSensor";
                             TXTLogOperation.WriteLog(msg, "GetDaliDeviceType");
                             return DaliDeviceType.DaliMultiSensor;
                         }
                     case 0xfe:
                         {
-                            string msg = "";
-                            msg = msg + "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliMSensor";
+                            string msg = "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: DaliMSensor";
                             TXTLogOperation.WriteLog(msg, "GetDaliDeviceType");
                             return DaliDeviceType.DaliSensor;
                         }
                     default:
                         {
-                            string msg = "";
-                            msg = msg + "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: Uncertain Data: " + groupObjectValue.GetAsByteList()[1].ToString();
+                            string msg = "Physical Address: " + gatewayAddress + " DaliDeviceNo: " + ballastAddress + " Type: Uncertain Data: " + groupObjectValue.GetAsByteList()[1].ToString();
                             TXTLogOperation.WriteLog(msg, "GetDaliDeviceType");
                             return DaliDeviceType.UncertainValue;
                         }
@@ -4975,7 +4938,6 @@ namespace FALCON
                     0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 });
                 Boolean IsSuccess = MyPropertyWrite(gatewayAddress, 7, 0x47, EIBPropertyDataType.EIB_UINT8_9, 1, 1, groupObjectValue).isSuccess;
 
-                groupObjectValue = null;
 
                 // Read without a pause after the write, unlike the fault and type queries.
                 object propertyReadResult = MyPropertyRead(gatewayAddress, 7, 0x47, EIBPropertyDataType.EIB_UINT8_9, 1, 1).data;
@@ -5037,7 +4999,7 @@ namespace FALCON
                     }
                     else if (daliSensorNumber != -1)
                     {
-                        DaliDeviceInformation daliDeviceInformation = daliDeviceList.Where(element => element.daliDeviceNo == (int)daliSensorNumber).FirstOrDefault();
+                        DaliDeviceInformation daliDeviceInformation = daliDeviceList.Where(element => element.daliDeviceNo == daliSensorNumber).FirstOrDefault();
                         // Throws if the sensor number is not in the list, which ends the scan with
                         // false.
                         daliDeviceInformation.channelNoList.Add(sensor + 0x10);
@@ -5074,10 +5036,9 @@ namespace FALCON
                     return -1;
                 }
 
-                GroupObjectValue groupObjectValue = new GroupObjectValue(null);
                 FunctionRT<object> readResult = MyPropertyRead(gatewayAddress, 8, 0x51, EIBPropertyDataType.EIB_TIME, 1, 1);
 
-                groupObjectValue = new GroupObjectValue(readResult.data);
+                GroupObjectValue groupObjectValue = new GroupObjectValue(readResult.data);
 
                 Boolean closeResult = MyCloseConnection(gatewayAddress).isSuccess;
                 if (closeResult == false)

@@ -75,7 +75,6 @@ namespace FALCON.Model
 		}
 		public MyFalconEvent()
 		{
-			this.groupDataEventObj = null;
 			this.groupDataEventObj = new EIBA.Interop.Falcon.ConfirmedGroupDataClass();
 			this.busEvent = new MyBusEvent();
 			// A separate connection object is created here rather than reusing the bus monitor's,
